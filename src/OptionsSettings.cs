@@ -10,7 +10,7 @@ namespace Dorvitec.SmsServiceConfig
     /// Each property reads the ini file on every get and writes it on every set. Grid edits are
     /// saved at once and nothing is cached.
     /// </summary>
-    [DefaultProperty("DataSource")]
+    [DefaultProperty("ConnectionString")]
     class OptionsSettings
     {
         private string version = "1.0";
