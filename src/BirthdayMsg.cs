@@ -22,6 +22,7 @@ namespace Dorvitec.Services
                     // birthday is matched here, so one SQL text serves every database.
                     DataTable vips = new DataTable();
                     new OdbcDataAdapter("select * from vip", connection).Fill(vips);
+                    string template = Configure.ConfigData.MsgTemplate;
                     foreach (DataRow vip in vips.Rows)
                     {
                         string mobile = vip["mobile"].ToString();
@@ -35,7 +36,7 @@ namespace Dorvitec.Services
                             continue;
                         }
                         string sex = vip["vipsex"].ToString();
-                        string content = Configure.ConfigData.MsgTemplate.Replace("{姓名}", vip["vipname"].ToString())
+                        string content = template.Replace("{姓名}", vip["vipname"].ToString())
                             .Replace("{称谓}", sex == "男" ? "先生" : sex == "女" ? "女士" : "")
                             .Replace("{当前日期}", now.ToString("yyyy年M月d日"))
                             .Replace("{当前月日}", now.ToString("M月d日"));
