@@ -42,7 +42,7 @@ namespace Dorvitec.SmsServiceConfig
                 defProcessStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 // Does not wait for InstallUtil to exit, so the message below only means it was
                 // launched.
-                Process.Start(defProcessStartInfo);
+                Process.Start(defProcessStartInfo)?.Dispose();
                 MessageBox.Show(string.Format("执行安装服务[{0}]完毕",Configure.ConfigData.InstallServiceName), "提示信息");
             }
             catch (Exception exp)
@@ -78,7 +78,7 @@ namespace Dorvitec.SmsServiceConfig
                 ProcessStartInfo defProcessStartInfo = new ProcessStartInfo(filename, arguments);
                 defProcessStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 // Not awaited, so the message only means the uninstall was launched.
-                Process.Start(defProcessStartInfo);
+                Process.Start(defProcessStartInfo)?.Dispose();
                 MessageBox.Show(string.Format("执行卸载服务[{0}]完毕。",Configure.ConfigData.InstallServiceName), "提示信息");
             }
             catch (Exception exp)
@@ -112,7 +112,7 @@ namespace Dorvitec.SmsServiceConfig
                 // argument to NET START.
                 ProcessStartInfo defProcessStartInfo = new ProcessStartInfo("NET", arguments);
                 defProcessStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                Process.Start(defProcessStartInfo);
+                Process.Start(defProcessStartInfo)?.Dispose();
                 // The lookup uses the service name, but this message shows the display name.
                 MessageBox.Show(string.Format("执行启动服务[{0}]完毕。",Configure.ConfigData.InstallServiceDisplayName), "提示信息");
             }
@@ -148,7 +148,7 @@ namespace Dorvitec.SmsServiceConfig
                 ProcessStartInfo defProcessStartInfo = new ProcessStartInfo("NET", arguments);
                 defProcessStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 // Not awaited, so the stop may still be in progress when the message shows.
-                Process.Start(defProcessStartInfo);
+                Process.Start(defProcessStartInfo)?.Dispose();
                 MessageBox.Show(string.Format("执行停止服务[{0}]完毕。",Configure.ConfigData.InstallServiceDisplayName), "提示信息");
             }
             catch (Exception exp)
