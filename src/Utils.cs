@@ -1,6 +1,5 @@
 using System.Text;
 using System.Runtime.InteropServices;
-using Dorvitec.SmsServiceConfig;
 
 namespace Dorvitec.SmsServiceConfig
 {
@@ -14,17 +13,16 @@ namespace Dorvitec.SmsServiceConfig
         public static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
 
         [DllImport("kernel32")]
-        public static extern int GetPrivateProfileString(string section, string key, string def, System.Text.StringBuilder retVal,
+        public static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal,
          int size, string filePath);
 
         public static string GetProfileString(string section, string key,int size)
         {
             // The buffer size caps the result. GetPrivateProfileString copies at most size-1
             // characters, so with 500 any longer value comes back truncated.
-            System.Text.StringBuilder temp = new System.Text.StringBuilder(size);
-            // A missing key or file yields the default passed here. The returned count is not
-            // used.
-            int count = GetPrivateProfileString(section, key, "", temp, size,
+            StringBuilder temp = new StringBuilder(size);
+            // A missing key or file yields the default passed here.
+            GetPrivateProfileString(section, key, "", temp, size,
             string.Format("{0}\\{1}.ini", Configure.GetBaseDirectory(), "Dorvitec.SmsService"));
             return temp.ToString();
         }
