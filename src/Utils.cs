@@ -23,7 +23,7 @@ namespace Dorvitec.SmsServiceConfig
             StringBuilder temp = new StringBuilder(size);
             // A missing key or file yields the default passed here.
             GetPrivateProfileString(section, key, "", temp, size,
-            string.Format("{0}\\{1}.ini", Configure.GetBaseDirectory(), "Dorvitec.SmsService"));
+            string.Format("{0}\\{1}.ini", Configure.GetBaseDirectory(), Configure.ServiceName));
             return temp.ToString();
         }
         public static string GetConfigString(string key)
@@ -34,7 +34,7 @@ namespace Dorvitec.SmsServiceConfig
         {
             // The file and section are created if absent. The return value is nonzero on success.
             return WritePrivateProfileString(section, key, val,
-            string.Format("{0}\\{1}.ini", Configure.GetBaseDirectory(), "Dorvitec.SmsService"));
+            string.Format("{0}\\{1}.ini", Configure.GetBaseDirectory(), Configure.ServiceName));
         }
         public static long WriteConfigString(string key, string val)
         {
